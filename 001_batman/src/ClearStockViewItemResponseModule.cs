@@ -1,0 +1,6 @@
+using System.IO;using net.zenlevel.batman.core.network.transaction;namespace net.zenlevel.batman.core.network.stock.view{[System.Serializable]public class ClearStockViewItemResponseModule : TransactionModule {[System.NonSerialized]private short _version;public ClearStockViewItemResponseModule.Status status;public ClearStockViewItemResponseModule():base(){}public ClearStockViewItemResponseModule(int transactionId,ClearStockViewItemResponseModule.Status status):base(transactionId){this.status=status;}public override short getId(){return 13230;}public override short getVersion(){return 0;}public override short getRemoteVersion(){return this._version;}public override short getEstimatedLength(){return 0;}public override void read(BinaryReader input){this._version=input.ReadInt16();this._version=(short)(((int)(65535&this._version)>>(int)(4))|((int)(65535&this._version)<<(int)(12)));input.ReadInt16();base.read(input);this.status=(ClearStockViewItemResponseModule.Status)input.ReadInt16();}public override void write(BinaryWriter output){output.Write((short)13230);output.Write((short)0);base.write(output);output.Write((short)this.status);}public enum Status {Success = 0,
+/// <summary>
+/// Same layout as the set response: status is a short written after base.write, so Failure = 1 must
+/// stay in step with the peer's numbering.
+/// </summary>
+Failure = 1,} }}
