@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 namespace Zenlevel.Logging
 {
@@ -340,9 +341,9 @@ namespace Zenlevel.Logging
         /// <param name="channel">Channel.</param>
         static string ColorizeChannel(string msg, int channel)
         {
-            // Only channels 0 to Length-2 are coloured. With the 28 defaults that is 0 to 26;
-            // channel 27, -1 and larger numbers come out uncoloured.
-            if (channel > -1 && channel < colors.Length - 1)
+            // Only channels 0 to Length-1 are coloured. With the 28 defaults that is 0 to 27;
+            // -1 and larger numbers come out uncoloured.
+            if (channel > -1 && channel < colors.Length)
             {
                 return string.Format(colors[channel], msg);
             }
