@@ -103,15 +103,14 @@ namespace Tests {
 
 		[Fact]
 		public void EnumChannels() {
-			// Through the Enum overloads the calling class is HogLog itself.
 			HogLog.LogRelease("release", Channel.Ai);
 			HogLog.LogDebug("debug", Channel.Ai);
 			HogLog.LogRelease("unheard", Channel.General);
-			Assert.Equal("<color=#FF3F00>[AI][HogLog] release</color>\n<color=#FF3F00>[AI][HogLog] debug</color>\n", Printed());
+			Assert.Equal("<color=#FF3F00>[AI][HogLogTests] release</color>\n<color=#FF3F00>[AI][HogLogTests] debug</color>\n", Printed());
 			HogLog.LogWarning("warning", Channel.Ai);
-			Assert.Equal("<color=yellow>WARNING: [AI][HogLog]</color> <color=#FF3F00>warning</color>\n", Printed());
+			Assert.Equal("<color=yellow>WARNING: [AI][HogLogTests]</color> <color=#FF3F00>warning</color>\n", Printed());
 			HogLog.LogError("error", Channel.Ai);
-			Assert.Equal("<color=red>ERROR: [AI][HogLog]</color> <color=#FF3F00>error</color>\n", error.ToString());
+			Assert.Equal("<color=red>ERROR: [AI][HogLogTests]</color> <color=#FF3F00>error</color>\n", error.ToString());
 		}
 	}
 }

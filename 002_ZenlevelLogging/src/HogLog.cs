@@ -116,17 +116,21 @@ namespace Zenlevel.Logging
             get
             {
                 // Frame 0 is this getter, frame 1 the Log/LogWarning/LogError body, and frame 2
-                // its caller. When called through an Enum overload, frame 2 is that HogLog
-                // overload, so the tag shows HogLog. Shallow stacks clamp the index down, and a
-                // negative index falls back to [NoClass].
-                int clientLogFrame = Mathf.Min((new StackTrace().FrameCount - 1), 2);
+                // its caller. Shallow stacks clamp the index down, and a negative index falls back
+                // to [NoClass].
+                StackTrace trace = new StackTrace();
+                int clientLogFrame = Mathf.Min((trace.FrameCount - 1), 2);
                 if (clientLogFrame < 0)
                 {
                     return "[NoClass]";
                 }
-                // A second StackTrace is captured here. It is taken from the same getter frame, so
-                // index 2 still points at the same caller.
-                return string.Format("[{0}]", new StackTrace().GetFrame(clientLogFrame).GetMethod().DeclaringType.Name);
+                // When called through an Enum overload, frame 2 is that HogLog overload, so HogLog
+                // frames are skipped to reach the real caller.
+                while (clientLogFrame < trace.FrameCount - 1 && trace.GetFrame(clientLogFrame).GetMethod().DeclaringType == typeof(HogLog))
+                {
+                    clientLogFrame++;
+                }
+                return string.Format("[{0}]", trace.GetFrame(clientLogFrame).GetMethod().DeclaringType.Name);
             }
         }
 
@@ -163,7 +167,11 @@ namespace Zenlevel.Logging
         {
             // The active map is copied before Clear so that UnMute can restore it. While muted,
             // every non-default channel fails CheckMute, and GetChannelName returns the
-            // unregistered tag.
+            // unregistered tag. A second Mute keeps the saved map.
+            if (IsMuted)
+            {
+                return;
+            }
             cachedChannels = new Dictionary<int, string>(activeChannels);
             activeChannels.Clear();
             IsMuted = true;
@@ -174,8 +182,12 @@ namespace Zenlevel.Logging
         /// </summary>
         public static void UnMute()
         {
-            // Restores the saved map by reference rather than as a copy. If Mute was never called,
-            // this is the lazily created empty map, so every channel except -1 stays filtered.
+            // Restores the saved map by reference rather than as a copy. Without a Mute before
+            // it, the active channels stay as they are.
+            if (!IsMuted)
+            {
+                return;
+            }
             activeChannels = cachedChannels;
             IsMuted = false;
         }
