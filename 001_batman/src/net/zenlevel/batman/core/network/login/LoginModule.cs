@@ -48,25 +48,25 @@ namespace net.zenlevel.batman.core.network.login {
 			this.utcTimeZoneOffsetInHours = (sbyte)((255 & (int)this.utcTimeZoneOffsetInHours) >> 6 | (255 & (int)this.utcTimeZoneOffsetInHours) << 2);
 			// The strings come in write's order. Each length counts UTF-8 bytes, not characters,
 			// so "é" has a prefix of 2.
-			this.apiToken = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
-			this.avatarId = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
-			this.zenlevelId = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
+			this.apiToken = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
+			this.avatarId = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
+			this.zenlevelId = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
 		}
 		public virtual void write(BinaryWriter output) {
 			output.Write((short)-4508);
 			output.Write((short)0);
 			output.Write((sbyte)((255 & (int)this.utcTimeZoneOffsetInHours) << 6 | (255 & (int)this.utcTimeZoneOffsetInHours) >> 2));
-			byte[] bytes = Encoding.UTF8.GetBytes(this.apiToken);
+			byte[] apiTokenBytes = Encoding.UTF8.GetBytes(this.apiToken);
 			// The byte count must fit in a short, so strings over 32767 UTF-8 bytes do not
 			// round-trip. A null field makes GetBytes throw.
-			output.Write((short)bytes.Length);
-			output.Write(bytes);
-			byte[] bytes2 = Encoding.UTF8.GetBytes(this.avatarId);
-			output.Write((short)bytes2.Length);
-			output.Write(bytes2);
-			byte[] bytes3 = Encoding.UTF8.GetBytes(this.zenlevelId);
-			output.Write((short)bytes3.Length);
-			output.Write(bytes3);
+			output.Write((short)apiTokenBytes.Length);
+			output.Write(apiTokenBytes);
+			byte[] avatarIdBytes = Encoding.UTF8.GetBytes(this.avatarId);
+			output.Write((short)avatarIdBytes.Length);
+			output.Write(avatarIdBytes);
+			byte[] zenlevelIdBytes = Encoding.UTF8.GetBytes(this.zenlevelId);
+			output.Write((short)zenlevelIdBytes.Length);
+			output.Write(zenlevelIdBytes);
 		}
 	}
 }

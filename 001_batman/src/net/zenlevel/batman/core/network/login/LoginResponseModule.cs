@@ -55,7 +55,7 @@ namespace net.zenlevel.batman.core.network.login {
 			// A right rotation by 11 undoes write's left rotation by 11. For example, place 1
 			// travels as 2048.
 			this.placeInQueue = (int)((uint)this.placeInQueue >> 11 | (uint)this.placeInQueue << 21);
-			this.gameDataConfigId = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
+			this.gameDataConfigId = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
 			// Both longs travel as doubles, so only values within ±2^53 come back exact. The read
 			// order must stay serverTime, then entityId.
 			this.serverTime = (long)input.ReadDouble();

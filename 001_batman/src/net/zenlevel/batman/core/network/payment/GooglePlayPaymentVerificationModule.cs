@@ -45,22 +45,22 @@ namespace net.zenlevel.batman.core.network.payment {
 			this._version = (short)((65535 & (int)this._version) << 12 | (65535 & (int)this._version) >> 4);
 			// The order signature, key, payload must match write. Swapping two reads would
 			// silently exchange their contents, since all are plain strings.
-			this.signatureBase64 = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
-			this.publicKeyBase64 = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
-			this.payload = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
+			this.signatureBase64 = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
+			this.publicKeyBase64 = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
+			this.payload = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
 		}
 		public virtual void write(BinaryWriter output) {
 			output.Write((short)-13200);
 			output.Write((short)0);
-			byte[] bytes = Encoding.UTF8.GetBytes(this.signatureBase64);
-			output.Write((short)bytes.Length);
-			output.Write(bytes);
-			byte[] bytes2 = Encoding.UTF8.GetBytes(this.publicKeyBase64);
-			output.Write((short)bytes2.Length);
-			output.Write(bytes2);
-			byte[] bytes3 = Encoding.UTF8.GetBytes(this.payload);
-			output.Write((short)bytes3.Length);
-			output.Write(bytes3);
+			byte[] signatureBytes = Encoding.UTF8.GetBytes(this.signatureBase64);
+			output.Write((short)signatureBytes.Length);
+			output.Write(signatureBytes);
+			byte[] publicKeyBytes = Encoding.UTF8.GetBytes(this.publicKeyBase64);
+			output.Write((short)publicKeyBytes.Length);
+			output.Write(publicKeyBytes);
+			byte[] payloadBytes = Encoding.UTF8.GetBytes(this.payload);
+			output.Write((short)payloadBytes.Length);
+			output.Write(payloadBytes);
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace net.zenlevel.batman.core.network.payment {
 			this._version = (short)((65535 & (int)this._version) >> 6 | (65535 & (int)this._version) << 10);
 			// The length is in UTF-8 bytes. ReadBytes returns fewer bytes at end of stream instead
 			// of throwing, so a truncated message yields a shorter string.
-			this.payload = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
+			this.payload = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
 		}
 		public virtual void write(BinaryWriter output) {
 			output.Write((short)-22189);

@@ -39,7 +39,7 @@ namespace net.zenlevel.batman.core.network.payment {
 			this._version = (short)((65535 & (int)this._version) | (65535 & (int)this._version) << 16);
 			// ReadBoolean consumes one byte and treats any nonzero value as true.
 			this.valid = input.ReadBoolean();
-			this.payload = Encoding.UTF8.GetString(input.ReadBytes((int)input.ReadInt16()));
+			this.payload = Encoding.UTF8.GetString(input.ReadBytes(input.ReadInt16()));
 		}
 		public virtual void write(BinaryWriter output) {
 			output.Write((short)-25717);

@@ -42,8 +42,8 @@ namespace net.zenlevel.batman.core.network.stock {
 			this.items.Clear();
 			// The count is one unsigned byte. Lists over 255 entries do not survive write's byte
 			// cast.
-			int num = (int)input.ReadByte();
-			for (int i = 0; i < num; i++) {
+			int count = input.ReadByte();
+			for (int i = 0; i < count; i++) {
 				// write emits each item's id, so it is consumed here to create the instance before
 				// read takes the rest.
 				ItemModule itemModule = (ItemModule)ModuleFactory.get().createInstance(input.ReadInt16());
@@ -56,8 +56,8 @@ namespace net.zenlevel.batman.core.network.stock {
 			output.Write((short)0);
 			base.write(output);
 			output.Write((byte)this.items.Count);
-			foreach (ItemModule current in this.items) {
-				current.write(output);
+			foreach (ItemModule item in this.items) {
+				item.write(output);
 			}
 		}
 	}

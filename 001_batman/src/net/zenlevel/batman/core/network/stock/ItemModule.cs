@@ -48,8 +48,8 @@ namespace net.zenlevel.batman.core.network.stock {
 			this.items.Clear();
 			// The child count is one unsigned byte (0..255). write casts Count to byte, so more
 			// than 255 children do not round-trip.
-			int num = (int)input.ReadByte();
-			for (int i = 0; i < num; i++) {
+			int count = input.ReadByte();
+			for (int i = 0; i < count; i++) {
 				// Each child's id is read here because read itself starts at the version, not the
 				// id.
 				ItemModule itemModule = (ItemModule)ModuleFactory.get().createInstance(input.ReadInt16());
@@ -75,8 +75,8 @@ namespace net.zenlevel.batman.core.network.stock {
 			output.Write((short)12489);
 			output.Write((short)0);
 			output.Write((byte)this.items.Count);
-			foreach (ItemModule current in this.items) {
-				current.write(output);
+			foreach (ItemModule item in this.items) {
+				item.write(output);
 			}
 			output.Write((int)((uint)this.level >> 6 | (uint)this.level << 26));
 			output.Write((double)this.stackCount);

@@ -39,8 +39,8 @@ namespace net.zenlevel.batman.core.network.stock.view {
 			this.items.Clear();
 			// The count is one unsigned byte. More than 255 items do not survive write's byte
 			// cast.
-			int num = (int)input.ReadByte();
-			for (int i = 0; i < num; i++) {
+			int count = input.ReadByte();
+			for (int i = 0; i < count; i++) {
 				// Each item's id is consumed here to create it, since StockViewItem.read starts at
 				// the version.
 				StockViewItem stockViewItem = (StockViewItem)ModuleFactory.get().createInstance(input.ReadInt16());
@@ -52,8 +52,8 @@ namespace net.zenlevel.batman.core.network.stock.view {
 			output.Write((short)-2698);
 			output.Write((short)0);
 			output.Write((byte)this.items.Count);
-			foreach (StockViewItem current in this.items) {
-				current.write(output);
+			foreach (StockViewItem item in this.items) {
+				item.write(output);
 			}
 		}
 	}
