@@ -340,9 +340,8 @@ namespace Zenlevel.Logging
         static bool CheckMute(int logChannel)
         {
             // Channel -1 passes the channel filter and is held back only by mute. Any other
-            // channel must be in the active map. The non-short-circuit & and | evaluate both sides
-            // every time, which gives the same result as && and ||.
-            return (logChannel != -1 & !activeChannels.ContainsKey(logChannel)) | IsMuted;
+            // channel must be in the active map.
+            return (logChannel != -1 && !activeChannels.ContainsKey(logChannel)) || IsMuted;
         }
 
         /// <summary>
